@@ -1,0 +1,12 @@
+using System.Data;
+
+namespace Bralerio.AppServices.IBridge.VMGold.NL
+{
+    public interface IPrediseaseCoverBridge
+    {
+        DataTable GetGroupCodeList();
+        DataTable GetGroupDataByCode(string GroupCode);
+        DataTable GetPrediseaseMembByPolicyNo(string PolicyNo);
+        DataTable GetPreDiseaseCoverBySearch(string term);
+    }
+}

@@ -1,0 +1,26 @@
+public class LookUpBridgeTests
+{
+    [Fact]
+    public void LooksUpAllFilteredAndPagedRows()
+    {
+        using var store = new Store();
+        foreach (string name in new[] { "Beta", "Alpha", "Gamma" })
+            store.Add("InsuMast", new { InsuName = name });
+        INLLookUpBridge lookup = new LookUpBridge(store.Data);
+        Assert.Equal(3, lookup.LookUpData(NLLookUpType.InsuMast).Rows.Count);
+        Assert.Equal(2L, lookup.LookUpData(NLLookUpType.InsuMast, new Parameters { { "InsuName", "Alpha" } }).Rows[0]["InsuID"]);
+        DataSet page = lookup.LookUpPageData(NLLookUpType.InsuMast, new Parameters { { "PageNo", 2 }, { "PageSize", 2 }, { "SortBy", "InsuName" } });
+        Assert.Single(page.Tables[0].Rows);
+        Assert.Equal("Gamma", page.Tables[0].Rows[0]["InsuName"]);
+        Assert.Equal(3L, page.Tables[1].Rows[0]["TotalRows"]);
+    }
+
+    [Fact]
+    public void RefusesAFilterOrSortThatIsNotAColumn()
+    {
+        using var store = new Store();
+        INLLookUpBridge lookup = new LookUpBridge(store.Data);
+        Assert.Throws<ArgumentException>(() => lookup.LookUpData(NLLookUpType.InsuMast, new Parameters { { "1 = 1; --", 1 } }));
+        Assert.Throws<ArgumentException>(() => lookup.LookUpPageData(NLLookUpType.InsuMast, new Parameters { { "PageNo", 1 }, { "PageSize", 2 }, { "SortBy", "Nope" } }));
+    }
+}
