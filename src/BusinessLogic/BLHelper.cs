@@ -33,8 +33,8 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
         }
 
         /// <summary>
-        /// Saves the master row into table, then each detail table (named by its TableName) with
-        /// the master's key filled in (RelaID for Docu), in one transaction. Returns the key.
+        /// Saves the master row into table, then each other detail table (named by its TableName)
+        /// with the master's key filled in (RelaID for Docu), in one transaction. Returns the key.
         /// </summary>
         internal static object SaveMasterDetail(DataLib dataLibrary, string table, DataRow masterRow, DataSet detailData)
         {
@@ -42,7 +42,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
             {
                 object id = dataLibrary.SaveRow(table, masterRow);
                 string key = dataLibrary.GetColumns(table)[0];
-                foreach (DataTable detail in detailData == null ? new DataTable[0] : detailData.Tables.Cast<DataTable>())
+                foreach (DataTable detail in detailData == null ? new DataTable[0] : detailData.Tables.Cast<DataTable>().Where(detail => detail.TableName != table))
                 {
                     string column = detail.TableName == "Docu" ? "RelaID" : key;
                     if (!detail.Columns.Contains(column))

@@ -109,8 +109,8 @@ namespace Bralerio.Shared.DataAccess
         }
 
         /// <summary>
-        /// Saves the table's added and changed rows and deletes those whose RowState is Deleted;
-        /// returns how many rows were written or removed.
+        /// Saves the table's added and changed rows and deletes those whose RowState is Deleted,
+        /// then accepts the changes; returns how many rows were written or removed.
         /// </summary>
         public int SaveTable(string table, DataTable data)
         {
@@ -123,6 +123,7 @@ namespace Bralerio.Shared.DataAccess
                 else if (row.RowState != DataRowState.Unchanged && SaveRow(table, row) != null)
                     count++;
             }
+            data.AcceptChanges();
             return count;
         }
 
