@@ -12,13 +12,10 @@ public class ClaimStatusRegisterBridgeTests
         int carClaim = store.Add("ClaiMast", new { PoliID = carPolicy, ClaiNo = "C1", ClaiDate = "2026-01-05", ClaiStatID = open });
         store.Add("ClaiMast", new { PoliID = store.Add("PoliMast", new { PoliNo = "H1", ProdID = health }), ClaiNo = "C2", ClaiDate = "2026-02-05", ClaiStatID = open });
         IClaimStatusRegisterBridge register = new ClaimStatusRegisterBridge(store.Data);
-        Assert.Equal("C1,C2", Store.Column(register.GetClaimStatusRegister(), "ClaiNo"));
-        Assert.Equal("C1", Store.Column(register.GetClaimStatusRegister(PageName: "Motor"), "ClaiNo"));
-        Assert.Equal("C2", Store.Column(register.GetClaimStatusRegister("2026-02-01", "2026-02-28", "", ""), "ClaiNo"));
+        Assert.Equal("C1,C2", Column(register.GetClaimStatusRegister(), "ClaiNo"));
+        Assert.Equal("C1", Column(register.GetClaimStatusRegister(PageName: "Motor"), "ClaiNo"));
+        Assert.Equal("C2", Column(register.GetClaimStatusRegister("2026-02-01", "2026-02-28", "", ""), "ClaiNo"));
         Assert.True(register.UpdateClaimStatus(new Parameters { { "ClaimID", carClaim }, { "ClaiStatID", settled }, { "SettAmou", 500 } }));
-        DataRow claim = register.GetClaimStatusRegister(Statusid: settled.ToString()).Rows[0];
-        Assert.Equal("M1", claim["PoliNo"]);
-        Assert.Equal("Settled", claim["ClaiStatName"]);
-        Assert.Equal(500.0, claim["SettAmou"]);
+        Assert.Equal("M1 Settled 500", Column(register.GetClaimStatusRegister(Statusid: settled.ToString()), "PoliNo", "ClaiStatName", "SettAmou"));
     }
 }

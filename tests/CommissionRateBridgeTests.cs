@@ -8,13 +8,13 @@ public class CommissionRateBridgeTests
         int agent = store.Add("AgenMast", new { AgenName = "Own" });
         int product = store.Add("ProdMast", new { ProdName = "Health" });
         ICommissionRateBridge rates = new CommissionRateBridge(store.Data);
-        DataTable table = Store.Table("CommRate", new { CommID = 0, InsuID = insurer, AgenID = agent, ProdID = product, CommPerc = 12.5 });
+        DataTable table = Table("CommRate", new { CommID = 0, InsuID = insurer, AgenID = agent, ProdID = product, CommPerc = 12.5 });
         Assert.True(rates.SaveCommissionRateData(table));
         int id = (int)table.Rows[0]["CommID"];
         DataRow rate = rates.GetCommRateDeta(id).Tables[0].Rows[0];
         Assert.Equal(12.5, rate["CommPerc"]);
         Assert.Equal("Own", rate["AgenName"]);
-        Assert.Equal("Health", Store.Column(rates.GetCommRateDataByInsuID(insurer, agent).Tables[0], "ProdName"));
+        Assert.Equal("Health", Column(rates.GetCommRateDataByInsuID(insurer, agent).Tables[0], "ProdName"));
         Assert.False(rates.DeleteCommRate(id, insurer + 1));
         Assert.True(rates.DeleteCommRate(id, insurer));
         Assert.Empty(rates.GetCommRateDeta(id).Tables[0].Rows);

@@ -1,9 +1,6 @@
 public class MemberCoverTests
 {
-    /// <summary>
-    /// Ravi of group G1 on policy P1 with a pre-disease cover and a free check-up; Asha of G2
-    /// with neither.
-    /// </summary>
+    // Ravi of group G1 on policy P1 has a pre-disease cover and a free check-up; Asha of G2 neither.
     private static Store Seed()
     {
         Store store = new Store();
@@ -16,25 +13,19 @@ public class MemberCoverTests
     }
 
     [Fact]
-    public void FindsPreDiseaseCoversByGroupPolicyAndSearch()
+    public void FindsPreDiseaseCoversByGroupPolicyAndSearchThroughBothBridges()
     {
         using var store = Seed();
         IPrediseaseCoverBridge cover = new PrediseaseCoverBridge(store.Data);
-        Assert.Equal("G1", Store.Column(cover.GetGroupCodeList(), "GrouCode"));
-        Assert.Equal("Ravi", Store.Column(cover.GetGroupDataByCode("G1"), "MembName"));
+        Assert.Equal("G1", Column(cover.GetGroupCodeList(), "GrouCode"));
+        Assert.Equal("Ravi", Column(cover.GetGroupDataByCode("G1"), "MembName"));
         Assert.Empty(cover.GetGroupDataByCode("G2").Rows);
-        Assert.Equal("Asthma", Store.Column(cover.GetPrediseaseMembByPolicyNo("P1"), "DiseName"));
-        Assert.Equal("P1", Store.Column(cover.GetPreDiseaseCoverBySearch("asth"), "PoliNo"));
-    }
-
-    [Fact]
-    public void ClaimStatusRegisterServesTheSamePreDiseaseCalls()
-    {
-        using var store = Seed();
+        Assert.Equal("Asthma", Column(cover.GetPrediseaseMembByPolicyNo("P1"), "DiseName"));
+        Assert.Equal("P1", Column(cover.GetPreDiseaseCoverBySearch("asth"), "PoliNo"));
         IClaimStatusRegisterBridge register = new ClaimStatusRegisterBridge(store.Data);
-        Assert.Equal("Ravi", Store.Column(register.GetGroupDataByCode("G1"), "MembName"));
-        Assert.Equal("Asthma", Store.Column(register.GetPrediseaseMembByPolicyNo("P1"), "DiseName"));
-        Assert.Equal("Asthma", Store.Column(register.GetPreDiseaseCoverBySearch("Rav"), "DiseName"));
+        Assert.Equal("Ravi", Column(register.GetGroupDataByCode("G1"), "MembName"));
+        Assert.Equal("Asthma", Column(register.GetPrediseaseMembByPolicyNo("P1"), "DiseName"));
+        Assert.Equal("Asthma", Column(register.GetPreDiseaseCoverBySearch("Rav"), "DiseName"));
     }
 
     [Fact]
@@ -42,10 +33,10 @@ public class MemberCoverTests
     {
         using var store = Seed();
         IFreeHealthCheckUpBridge checkUp = new FreeHealthCheckUpBridge(store.Data);
-        Assert.Equal("G1", Store.Column(checkUp.GetGroupCodeList(), "GrouCode"));
-        Assert.Equal("2026-06-01", Store.Column(checkUp.GetGroupDataByCode("G1"), "DueDate"));
-        Assert.Equal("Ravi", Store.Column(checkUp.GetPrediseaseMembByPolicyNo("P1"), "MembName"));
-        Assert.Equal("Ravi", Store.Column(checkUp.GetPreDiseaseCoverBySearch("P1"), "MembName"));
+        Assert.Equal("G1", Column(checkUp.GetGroupCodeList(), "GrouCode"));
+        Assert.Equal("2026-06-01", Column(checkUp.GetGroupDataByCode("G1"), "DueDate"));
+        Assert.Equal("Ravi", Column(checkUp.GetPrediseaseMembByPolicyNo("P1"), "MembName"));
+        Assert.Equal("Ravi", Column(checkUp.GetPreDiseaseCoverBySearch("P1"), "MembName"));
         Assert.Empty(checkUp.GetPreDiseaseCoverBySearch("Asha").Rows);
     }
 }

@@ -1,10 +1,6 @@
 public class PremiumBridgeTests
 {
-    /// <summary>
-    /// Product 1 of insurer 1: floater chart (2 adults, 1 child) 10000 from 2025-04 and 12000 from
-    /// 2026-04, individual chart 5000, both for ages 18-45 and 3 lakh; discounts, two parameters
-    /// (1 loads, 2 discounts) and service tax 15% from 2025, 18% from 2026.
-    /// </summary>
+    // Floater chart 10000 from 2025-04, 12000 from 2026-04; individual 5000; parameter 1 loads.
     private static Store Seed()
     {
         Store store = new Store();
@@ -13,10 +9,11 @@ public class PremiumBridgeTests
             store.Add("HealPremRate", new { ProdID = 1, PlanID = 1, ZoneID = 1, YearID = 1, AgeFrom = 18, AgeTo = 45, SumInsu = 300000, AdulMemb = adults, ChilMemb = children, Prem = premium, EffeFrom = from });
         foreach (var (type, key, percent) in new[] { ("Dedu", 25000, 10.0), ("Family", 3, 5.0), ("Indi", 2, 4.0), ("CoPay", 20, 20.0), ("Year", 2, 7.5), ("Claim", 1, 10.0) })
             store.Add("ProdDisc", new { ProdID = 1, DiscType = type, DiscKey = key, DiscPerc = percent });
-        store.Add("ProdPara", new { ProdID = 1, ParaNo = 1, IsLoad = 1 });
-        store.Add("ProdPara", new { ProdID = 1, ParaNo = 2, IsLoad = 0 });
-        store.Add("ServTaxMast", new { EffeFrom = "2025-01-01", ServTax = 15.0 });
-        store.Add("ServTaxMast", new { EffeFrom = "2026-01-01", ServTax = 18.0 });
+        foreach (var (number, load, from, tax) in new[] { (1, 1, "2025-01-01", 15), (2, 0, "2026-01-01", 18) })
+        {
+            store.Add("ProdPara", new { ProdID = 1, ParaNo = number, IsLoad = load });
+            store.Add("ServTaxMast", new { EffeFrom = from, ServTax = tax });
+        }
         return store;
     }
 
@@ -25,12 +22,12 @@ public class PremiumBridgeTests
     {
         using var store = Seed();
         INLGetFlotBasePremBridge floater = new GetFlotBasePremBridge(store.Data);
-        string Basic(string premRate, double sum, double voluDedu, string addOn, string dailyCash, string weDate, int year) =>
-            floater.GetBasicPremium("9000", 3, premRate, 1, 1, 1, 1, 30, sum, 2, 1, voluDedu, "", addOn, "", "", weDate, dailyCash, year);
-        Assert.Equal("11252", Basic("", 300000, 25000, "100", "50.5", "2026-05-01", 0));
-        Assert.Equal("10000", Basic("", 300000, 0, "", "", "2026-05-01", 2025));
-        Assert.Equal("750", Basic("2.5", 300000, 0, "", "", "2026-05-01", 0));
-        Assert.Equal("9000", Basic("", 500000, 0, "", "", "2026-05-01", 0));
+        string Basic(string premRate, double sum, double voluDedu, string addOn, string dailyCash, int year) =>
+            floater.GetBasicPremium("9000", 3, premRate, 1, 1, 1, 1, 30, sum, 2, 1, voluDedu, "", addOn, "", "", "2026-05-01", dailyCash, year);
+        Assert.Equal("11252", Basic("", 300000, 25000, "100", "50.5", 0));
+        Assert.Equal("10000", Basic("", 300000, 0, "", "", 2025));
+        Assert.Equal("750", Basic("2.5", 300000, 0, "", "", 0));
+        Assert.Equal("9000", Basic("", 500000, 0, "", "", 0));
     }
 
     [Fact]

@@ -1,9 +1,5 @@
-using System;
-using System.Data;
 using System.IO;
-using System.Linq;
 using Bralerio.Shared.DataAccess;
-using Bralerio.Shared.VMGold.NL;
 
 /// <summary>
 /// A new in-memory database with Schema.sql applied, and one-line inserts for test rows.
@@ -17,9 +13,7 @@ public class Store : IDisposable
         Data.ExecuteNonQuery(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Schema.sql")));
     }
 
-    /// <summary>
-    /// Inserts one row whose columns are the properties of values; returns its id.
-    /// </summary>
+    // Inserts one row whose columns are the properties of values; returns its id.
     public int Add(string table, object values)
     {
         Parameters parameters = new Parameters();
@@ -29,9 +23,7 @@ public class Store : IDisposable
             + string.Join(", ", parameters.Keys.Select(name => "@" + name)) + "); SELECT last_insert_rowid();", parameters));
     }
 
-    /// <summary>
-    /// A table of the given name with one column per property of the first row, holding the rows.
-    /// </summary>
+    // A table with one column per property of the first row, holding the rows.
     public static DataTable Table(string name, params object[] rows)
     {
         DataTable table = new DataTable(name);
@@ -42,12 +34,17 @@ public class Store : IDisposable
         return table;
     }
 
-    /// <summary>
-    /// The column's values, comma-separated, for one-line assertions.
-    /// </summary>
-    public static string Column(DataTable table, string name)
+    public static DataSet Set(params DataTable[] tables)
     {
-        return string.Join(",", table.AsEnumerable().Select(row => row[name]));
+        DataSet set = new DataSet();
+        set.Tables.AddRange(tables);
+        return set;
+    }
+
+    // Each column's values comma-separated, the columns separated by spaces.
+    public static string Column(DataTable table, params string[] names)
+    {
+        return string.Join(" ", names.Select(name => string.Join(",", table.AsEnumerable().Select(row => row[name]))));
     }
 
     public void Dispose()

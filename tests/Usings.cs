@@ -6,3 +6,4 @@ global using Xunit;
 global using Bralerio.AppServices.IBridge.VMGold.NL;
 global using Bralerio.AppServices.MediatorBridge.VMGold.NL;
 global using Bralerio.Shared.VMGold.NL;
+global using static Store;

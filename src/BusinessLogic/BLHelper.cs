@@ -13,6 +13,14 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
     /// </summary>
     internal static class BLHelper
     {
+        internal const string PolicyJoins = "FROM PoliMast p LEFT JOIN MembMast m ON m.MembID = p.MembID LEFT JOIN InsuMast i ON i.InsuID = p.InsuID "
+            + "LEFT JOIN ProdMast pr ON pr.ProdID = p.ProdID ";
+
+        /// <summary>
+        /// Policies (p) with their customer's name, address and contacts (m), insurer (i) and product (pr).
+        /// </summary>
+        internal const string SelectPolicies = "SELECT p.*, m.MembName, m.Addr, m.City, m.Mobi, m.Emai, i.InsuName, pr.ProdName, pr.PageType " + PolicyJoins;
+
         /// <summary>
         /// Runs the work in one transaction: committed when it returns, rolled back when it throws.
         /// </summary>
@@ -44,16 +52,31 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
                 string key = dataLibrary.GetColumns(table)[0];
                 foreach (DataTable detail in detailData == null ? new DataTable[0] : detailData.Tables.Cast<DataTable>().Where(detail => detail.TableName != table))
                 {
-                    string column = detail.TableName == "Docu" ? "RelaID" : key;
-                    if (!detail.Columns.Contains(column))
-                        detail.Columns.Add(column, typeof(long));
-                    foreach (DataRow row in detail.Rows)
-                        if (row.RowState != DataRowState.Deleted)
-                            row[column] = id;
+                    SetValue(detail, detail.TableName == "Docu" ? "RelaID" : key, id);
                     dataLibrary.SaveTable(detail.TableName, detail);
                 }
                 return id;
             });
+        }
+
+        /// <summary>
+        /// Sets the row's column, adding the column to its table when it is missing.
+        /// </summary>
+        internal static void SetValue(DataRow row, string column, object value)
+        {
+            if (!row.Table.Columns.Contains(column))
+                row.Table.Columns.Add(column, typeof(object));
+            row[column] = value ?? DBNull.Value;
+        }
+
+        /// <summary>
+        /// Sets the column of every row that is not deleted.
+        /// </summary>
+        internal static void SetValue(DataTable table, string column, object value)
+        {
+            foreach (DataRow row in table.Rows)
+                if (row.RowState != DataRowState.Deleted)
+                    SetValue(row, column, value);
         }
 
         /// <summary>

@@ -20,7 +20,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
 
         public DataTable GetRenewalList(string PoliIds)
         {
-            return dataLibrary.GetDataTable(SelectPolicies + "WHERE p.PoliID IN (@PoliIds) ORDER BY p.PoliEndDate", new Parameters { { "PoliIds", PoliIds } });
+            return dataLibrary.GetDataTable(BLHelper.SelectPolicies + "WHERE p.PoliID IN (@PoliIds) ORDER BY p.PoliEndDate", new Parameters { { "PoliIds", PoliIds } });
         }
 
         /// <summary>
@@ -28,14 +28,14 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
         /// </summary>
         public DataSet GetIntimationsForPDF(string PoliIds)
         {
-            return dataLibrary.GetDataSet(SelectPolicies + "WHERE p.PoliID IN (@PoliIds) ORDER BY p.PoliEndDate; "
+            return dataLibrary.GetDataSet(BLHelper.SelectPolicies + "WHERE p.PoliID IN (@PoliIds) ORDER BY p.PoliEndDate; "
                 + "SELECT pm.*, m.MembName FROM PoliMemb pm LEFT JOIN MembMast m ON m.MembID = pm.MembID WHERE pm.PoliID IN (@PoliIds) ORDER BY pm.PoliID",
                 new Parameters { { "PoliIds", PoliIds } });
         }
 
         public DataTable GetBulkPoliUpdate()
         {
-            return dataLibrary.GetDataTable(SelectPolicies + "WHERE p.IsTemp = 1 ORDER BY p.PoliID");
+            return dataLibrary.GetDataTable(BLHelper.SelectPolicies + "WHERE p.IsTemp = 1 ORDER BY p.PoliID");
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
 
         public DataTable GetBulkPoliUpdateBySearch(string term)
         {
-            return dataLibrary.GetDataTable(SelectPolicies + "WHERE p.IsTemp = 1 AND (p.PoliNo LIKE '%' || @term || '%' OR m.MembName LIKE '%' || @term || '%') ORDER BY p.PoliID",
+            return dataLibrary.GetDataTable(BLHelper.SelectPolicies + "WHERE p.IsTemp = 1 AND (p.PoliNo LIKE '%' || @term || '%' OR m.MembName LIKE '%' || @term || '%') ORDER BY p.PoliID",
                 new Parameters { { "term", term } });
         }
 
@@ -90,8 +90,5 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
         {
             return dataLibrary.GetDataTable("SELECT * FROM MotoSett WHERE ProdID = @ProdID ORDER BY GreaThan", new Parameters { { "ProdID", ProdID } });
         }
-
-        private const string SelectPolicies = "SELECT p.*, m.MembName, m.Addr, m.City, m.Mobi, m.Emai, i.InsuName, pr.ProdName FROM PoliMast p "
-            + "LEFT JOIN MembMast m ON m.MembID = p.MembID LEFT JOIN InsuMast i ON i.InsuID = p.InsuID LEFT JOIN ProdMast pr ON pr.ProdID = p.ProdID ";
     }
 }
