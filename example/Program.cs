@@ -7,33 +7,35 @@ using Bralerio.AppServices.MediatorBridge.VMGold.NL;
 using Bralerio.Shared.DataAccess;
 using Bralerio.Shared.VMGold.NL;
 
-// Makes a new database file, applies Schema.sql, saves a few rows and prints what three calls return.
+// Makes a new database file, applies Schema.sql, saves an insurer, two customers and their policies
+// through CompanyBridge, and prints what a lookup, a filter and a renewal list return.
 string file = Path.Combine(Path.GetTempPath(), "vmgold-example.db");
 File.Delete(file);
 using DataLib data = new DataLib("Data Source=" + file);
 data.ExecuteNonQuery(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Schema.sql")));
 
-int InsertRow(string sql, Parameters values) => Convert.ToInt32(data.GetScalar(sql + "; SELECT last_insert_rowid();", values));
-int insurer = InsertRow("INSERT INTO InsuMast (InsuName) VALUES (@Name)", new Parameters { { "Name", "Acme General" } });
+ICompanyBridge company = new CompanyBridge(data);
+DataRow insurer = Row("InsuMast", ("InsuID", 0), ("InsuName", "Acme General"));
+company.SaveMasterDetail(insurer, null);
 foreach (string name in new[] { "Ravi Kumar", "Asha Rao" })
 {
-    int member = InsertRow("INSERT INTO MembMast (MembName, City) VALUES (@Name, 'Pune')", new Parameters { { "Name", name } });
-    InsertRow("INSERT INTO PoliMast (PoliNo, InsuID, MembID, PoliEndDate, GrosPrem) VALUES (@No, @InsuID, @MembID, '2027-01-31', 12000)",
-        new Parameters { { "No", "POL-" + member }, { "InsuID", insurer }, { "MembID", member } });
+    DataRow customer = Row("MembMast", ("MembID", 0), ("MembName", name), ("City", "Pune"));
+    company.SaveCustomerMast(customer);
+    company.SavePoliData(Row("PoliMast", ("PoliNo", "POL-" + customer["MembID"]), ("InsuID", insurer["InsuID"]), ("MembID", customer["MembID"]),
+        ("PoliEndDate", "2027-01-31"), ("GrosPrem", 12000)), null);
 }
-
-IRenewalListBridge renewals = new RenewalListBridge(data);
-DataTable setting = new DataTable("MotoSett");
-setting.Columns.Add("ProdID", typeof(int));
-setting.Columns.Add("GreaThan", typeof(int));
-setting.Columns.Add("LessThan", typeof(int));
-setting.Columns.Add("SettValu", typeof(double));
-renewals.SaveMotorsettings(setting.Rows.Add(1, 0, 5, 15.0));
 
 Print("Insurers (LookUpBridge.LookUpData)", new LookUpBridge(data).LookUpData(NLLookUpType.InsuMast));
 Print("Customers matching 'ra' (GenericFilterBridge.GetCustomerList)", new GenericFilterBridge(data).GetCustomerList("ra"));
-Print("Renewal list of policies 1,2 (RenewalListBridge.GetRenewalList)", renewals.GetRenewalList("1,2"));
-Print("Motor settings 0..5 (RenewalListBridge.GetMotorSettings)", renewals.GetMotorSettings(0, 5));
+Print("Renewal list of policies 1,2 (RenewalListBridge.GetRenewalList)", new RenewalListBridge(data).GetRenewalList("1,2"));
+
+static DataRow Row(string table, params (string Name, object Value)[] values)
+{
+    DataTable rows = new DataTable(table);
+    foreach (var (name, value) in values)
+        rows.Columns.Add(name, value.GetType());
+    return rows.Rows.Add(values.Select(value => value.Value).ToArray());
+}
 
 static void Print(string title, DataTable table)
 {

@@ -41,6 +41,25 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
         }
 
         /// <summary>
+        /// True when the statement wrote or removed a row.
+        /// </summary>
+        internal static bool Execute(DataLib dataLibrary, string sql, Parameters parameters)
+        {
+            return dataLibrary.ExecuteNonQuery(sql, parameters) > 0;
+        }
+
+        /// <summary>
+        /// Deletes the row of table whose key column is id, with the detailTable rows that carry it,
+        /// in one transaction; false when there was no such row.
+        /// </summary>
+        internal static bool DeleteWithDetails(DataLib dataLibrary, string table, string detailTable, string key, object id)
+        {
+            Parameters row = new Parameters { { "ID", id } };
+            return InTransaction(dataLibrary, () => dataLibrary.ExecuteNonQuery("DELETE FROM " + detailTable + " WHERE " + key + " = @ID", row) >= 0
+                && Execute(dataLibrary, "DELETE FROM " + table + " WHERE " + key + " = @ID", row));
+        }
+
+        /// <summary>
         /// Saves the master row into table, then each other detail table (named by its TableName)
         /// with the master's key filled in (RelaID for Docu), in one transaction. Returns the key.
         /// </summary>

@@ -99,7 +99,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
 
         public bool NLSaveBankDetails(string bankname, string bankbrnch, string bankAcc, string micrcode, string ifsccode, string city, int membID)
         {
-            return Execute("UPDATE MembMast SET BankName = @BankName, BankBran = @BankBran, BankAcco = @BankAcco, MICRCode = @MICRCode, IFSCCode = @IFSCCode, BankCity = @BankCity WHERE MembID = @MembID",
+            return BLHelper.Execute(dataLibrary, "UPDATE MembMast SET BankName = @BankName, BankBran = @BankBran, BankAcco = @BankAcco, MICRCode = @MICRCode, IFSCCode = @IFSCCode, BankCity = @BankCity WHERE MembID = @MembID",
                 new Parameters { { "BankName", bankname }, { "BankBran", bankbrnch }, { "BankAcco", bankAcc }, { "MICRCode", micrcode }, { "IFSCCode", ifsccode }, { "BankCity", city }, { "MembID", membID } });
         }
 
@@ -197,22 +197,22 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
         public bool NLDeleteData(int PoliID, string Table)
         {
             return dataLibrary.GetColumns(Table).Contains("PoliID", StringComparer.OrdinalIgnoreCase)
-                && Execute("DELETE FROM \"" + Table + "\" WHERE PoliID = @PoliID", new Parameters { { "PoliID", PoliID } });
+                && BLHelper.Execute(dataLibrary, "DELETE FROM \"" + Table + "\" WHERE PoliID = @PoliID", new Parameters { { "PoliID", PoliID } });
         }
 
         public bool NLUpdateRenewal(int PoliID)
         {
-            return Execute("UPDATE PoliMast SET IsRenewed = 1 WHERE PoliID = @PoliID", new Parameters { { "PoliID", PoliID } });
+            return BLHelper.Execute(dataLibrary, "UPDATE PoliMast SET IsRenewed = 1 WHERE PoliID = @PoliID", new Parameters { { "PoliID", PoliID } });
         }
 
         public bool NLHealthReview(int PoliID)
         {
-            return Execute("UPDATE PoliMast SET IsHealRevi = 1 WHERE PoliID = @PoliID", new Parameters { { "PoliID", PoliID } });
+            return BLHelper.Execute(dataLibrary, "UPDATE PoliMast SET IsHealRevi = 1 WHERE PoliID = @PoliID", new Parameters { { "PoliID", PoliID } });
         }
 
         public bool NLSaveCommission(int PoliID, double CommAmou)
         {
-            return Execute("UPDATE PoliMast SET CommAmou = @CommAmou WHERE PoliID = @PoliID", new Parameters { { "PoliID", PoliID }, { "CommAmou", CommAmou } });
+            return BLHelper.Execute(dataLibrary, "UPDATE PoliMast SET CommAmou = @CommAmou WHERE PoliID = @PoliID", new Parameters { { "PoliID", PoliID }, { "CommAmou", CommAmou } });
         }
 
         /// <summary>
@@ -272,7 +272,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
 
         public bool DeleteClaimCoveLett(int CCLID)
         {
-            return Execute("DELETE FROM ClaiCoveLett WHERE CCLID = @CCLID", new Parameters { { "CCLID", CCLID } });
+            return BLHelper.Execute(dataLibrary, "DELETE FROM ClaiCoveLett WHERE CCLID = @CCLID", new Parameters { { "CCLID", CCLID } });
         }
 
         #endregion
@@ -299,9 +299,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
         /// </summary>
         public bool DeleteFloatAccountMast(int FloaAccoID)
         {
-            Parameters account = new Parameters { { "ID", FloaAccoID } };
-            return BLHelper.InTransaction(dataLibrary, () => dataLibrary.ExecuteNonQuery("DELETE FROM FloaAccoTran WHERE FloaAccoID = @ID", account) >= 0
-                && Execute("DELETE FROM FloaAccoMast WHERE FloaAccoID = @ID", account));
+            return BLHelper.DeleteWithDetails(dataLibrary, "FloaAccoMast", "FloaAccoTran", "FloaAccoID", FloaAccoID);
         }
 
         public bool SaveFloatAccountTran(DataTable dtFloatAccDeta)
@@ -311,7 +309,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
 
         public bool DeleteFloatAccountTran(int TranID)
         {
-            return Execute("DELETE FROM FloaAccoTran WHERE TranID = @TranID", new Parameters { { "TranID", TranID } });
+            return BLHelper.Execute(dataLibrary, "DELETE FROM FloaAccoTran WHERE TranID = @TranID", new Parameters { { "TranID", TranID } });
         }
 
         #endregion
@@ -335,17 +333,17 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
 
         public bool DeleteTaskFollowUpEntry(Int32 FID)
         {
-            return Execute("DELETE FROM TaskFollUp WHERE FID = @ID", new Parameters { { "ID", FID } });
+            return BLHelper.Execute(dataLibrary, "DELETE FROM TaskFollUp WHERE FID = @ID", new Parameters { { "ID", FID } });
         }
 
         public bool DeleteTaskTypeEntry(Int32 TID)
         {
-            return Execute("DELETE FROM TaskType WHERE TaskTypeID = @ID", new Parameters { { "ID", TID } });
+            return BLHelper.Execute(dataLibrary, "DELETE FROM TaskType WHERE TaskTypeID = @ID", new Parameters { { "ID", TID } });
         }
 
         public bool DeleteTaskStatusEntry(Int32 TID)
         {
-            return Execute("DELETE FROM TaskStat WHERE TaskStatID = @ID", new Parameters { { "ID", TID } });
+            return BLHelper.Execute(dataLibrary, "DELETE FROM TaskStat WHERE TaskStatID = @ID", new Parameters { { "ID", TID } });
         }
 
         /// <summary>
@@ -384,11 +382,6 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
         #endregion
 
         private const string HealthProduct = "PageType IN ('Individual', 'Floater')";
-
-        private bool Execute(string sql, Parameters parameters)
-        {
-            return dataLibrary.ExecuteNonQuery(sql, parameters) > 0;
-        }
 
         private static DataRow FirstRow(DataTable table)
         {

@@ -81,7 +81,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
             {
                 foreach (DataRow table in dataLibrary.GetDataTable("SELECT t.name FROM sqlite_master t, pragma_table_info(t.name) c WHERE t.type = 'table' AND c.name = 'PoliID' AND t.name <> 'PoliMast'").Rows)
                     dataLibrary.ExecuteNonQuery("DELETE FROM " + table["name"] + " WHERE PoliID = @PoliID", policy);
-                return Execute("DELETE FROM PoliMast WHERE PoliID = @PoliID", policy);
+                return BLHelper.Execute(dataLibrary, "DELETE FROM PoliMast WHERE PoliID = @PoliID", policy);
             });
         }
 
@@ -195,9 +195,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
         /// </summary>
         public bool DeleteMotorAddOnByAddOnID(int AddOnID)
         {
-            Parameters addOn = new Parameters { { "AddOnID", AddOnID } };
-            return BLHelper.InTransaction(dataLibrary, () => dataLibrary.ExecuteNonQuery("DELETE FROM AddOnRate WHERE AddOnID = @AddOnID", addOn) >= 0
-                && Execute("DELETE FROM AddOnMast WHERE AddOnID = @AddOnID", addOn));
+            return BLHelper.DeleteWithDetails(dataLibrary, "AddOnMast", "AddOnRate", "AddOnID", AddOnID);
         }
 
         /// <summary>
@@ -381,11 +379,8 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
         /// </summary>
         public bool DeleteCoverNote(int CoverNoteBookID)
         {
-            Parameters book = new Parameters { { "ID", CoverNoteBookID } };
-            if (Convert.ToInt32(dataLibrary.GetScalar("SELECT COUNT(*) FROM CoveNote WHERE CoveNoteBookID = @ID AND PoliID IS NOT NULL", book)) > 0)
-                return false;
-            return BLHelper.InTransaction(dataLibrary, () => dataLibrary.ExecuteNonQuery("DELETE FROM CoveNote WHERE CoveNoteBookID = @ID", book) >= 0
-                && Execute("DELETE FROM CoveNoteBook WHERE CoveNoteBookID = @ID", book));
+            return dataLibrary.GetScalar("SELECT CoveNoteID FROM CoveNote WHERE CoveNoteBookID = @ID AND PoliID IS NOT NULL", new Parameters { { "ID", CoverNoteBookID } }) == null
+                && BLHelper.DeleteWithDetails(dataLibrary, "CoveNoteBook", "CoveNote", "CoveNoteBookID", CoverNoteBookID);
         }
 
         #endregion
@@ -469,7 +464,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
         /// </summary>
         public bool UpdateQuoteByPoliId(string RenewalNo, int PolicyId, double ServTax, double NetPrem)
         {
-            return Execute("UPDATE PoliMast SET PoliNo = @RenewalNo, ServTax = @ServTax, NetPrem = @NetPrem, GrosPrem = @NetPrem + @ServTax WHERE PoliID = @PoliID",
+            return BLHelper.Execute(dataLibrary, "UPDATE PoliMast SET PoliNo = @RenewalNo, ServTax = @ServTax, NetPrem = @NetPrem, GrosPrem = @NetPrem + @ServTax WHERE PoliID = @PoliID",
                 new Parameters { { "RenewalNo", RenewalNo }, { "PoliID", PolicyId }, { "ServTax", ServTax }, { "NetPrem", NetPrem } });
         }
 
@@ -523,7 +518,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
                     + "SELECT @NewID, VehiID, VehiTypeID, RegiNo, MfgYear, IDV, Zone, CC, NCBID, VoluDedu, ODPrem, TPPrem FROM MotoPoli WHERE PoliID = @PoliID", policies);
                 ReplaceRows("PoliPremLoadDisc", policies["NewID"], dtPoliPremLoadDisc);
                 ReplaceRows("PoliAddOn", policies["NewID"], dtAddOnDeta);
-                return Execute("UPDATE PoliMast SET IsRenewed = 1 WHERE PoliID = @PoliID", policies);
+                return BLHelper.Execute(dataLibrary, "UPDATE PoliMast SET IsRenewed = 1 WHERE PoliID = @PoliID", policies);
             });
         }
 
@@ -532,7 +527,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
         /// </summary>
         public bool SaveBasicRenewedMembers(int PolicyId)
         {
-            return Execute("INSERT INTO PoliMemb (PoliID, MembID, Rela, Age, SumInsu, Prem) SELECT p.PoliID, pm.MembID, pm.Rela, pm.Age + 1, pm.SumInsu, pm.Prem "
+            return BLHelper.Execute(dataLibrary, "INSERT INTO PoliMemb (PoliID, MembID, Rela, Age, SumInsu, Prem) SELECT p.PoliID, pm.MembID, pm.Rela, pm.Age + 1, pm.SumInsu, pm.Prem "
                 + "FROM PoliMast p JOIN PoliMemb pm ON pm.PoliID = p.PrevPoliID WHERE p.PoliID = @PoliID", new Parameters { { "PoliID", PolicyId } });
         }
 
@@ -764,11 +759,6 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
                 dataLibrary.SaveRow(table, row);
             }
             return true;
-        }
-
-        private bool Execute(string sql, Parameters parameters)
-        {
-            return dataLibrary.ExecuteNonQuery(sql, parameters) > 0;
         }
 
         private static int ToInt(object value)
