@@ -224,7 +224,7 @@ public class MotorPolicyBridgeTests
         store.Add("Endo", new { PoliID = 2, EndoNo = "E1" });
         store.Add("PoliMast", new { PoliNo = "Q1", ProdID = 3, IsQuote = 1 });
         Assert.Equal("Policy1,Vehicle1,AddOns0,LoadDisc0,Sign1 Policy0,Vehicle0,AddOns0,LoadDisc0,Sign1", Tables(motor.GetMotorDetailsForReport(1, 1, "Policy")) + " " + Tables(motor.GetMotorDetailsForReport(1, 1, "Quote")));
-        Assert.Equal("Policy1,Vehicle1,ODRate0,TPRate0", Tables(motor.GetMotorFactSheetForReport(1)));
+        Assert.Equal("Policy1,Vehicle1,ODRate0,TPRate0,ProdDisc0,ProdPara0", Tables(motor.GetMotorFactSheetForReport(1)));
         foreach (DataSet health in new[] { motor.GetHealthIndividualForReport(2), motor.GetHealthFloaterForReport(2) })
             Assert.Equal("Policy1,Members2,PreDisease1", Tables(health));
         foreach (DataSet enhanced in new[] { motor.GetIndividualHealthEnhanced(2), motor.GetFloaterHealthEnhanced(2) })

@@ -49,6 +49,18 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
         }
 
         /// <summary>
+        /// Sets the entries' columns on the row of table named by the entry for its key (the first
+        /// column); an entry that is not a column is refused with an ArgumentException.
+        /// </summary>
+        internal static bool UpdateRow(DataLib dataLibrary, string table, Parameters values)
+        {
+            List<string> columns = dataLibrary.GetColumns(table);
+            List<string> names = values.Keys.Where(name => name != columns[0]).ToList();
+            names.ForEach(name => CheckColumn(columns, table, name));
+            return Execute(dataLibrary, "UPDATE " + table + " SET " + string.Join(", ", names.Select(name => name + " = @" + name)) + " WHERE " + columns[0] + " = @" + columns[0], values);
+        }
+
+        /// <summary>
         /// Deletes the row of table whose key column is id, with the detailTable rows that carry it,
         /// in one transaction; false when there was no such row.
         /// </summary>

@@ -32,8 +32,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
         /// </summary>
         public bool UpdateClaimStatus(Parameters param)
         {
-            return dataLibrary.ExecuteNonQuery("UPDATE ClaiMast SET ClaiStatID = @ClaiStatID, SettAmou = IFNULL(@SettAmou, SettAmou) WHERE ClaimID = @ClaimID",
-                BLHelper.Merge(new Parameters { { "SettAmou", null } }, param)) > 0;
+            return BLHelper.UpdateRow(dataLibrary, "ClaiMast", param);
         }
     }
 }

@@ -230,7 +230,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
         /// </summary>
         public bool SaveSegmentDetails(Parameters param)
         {
-            return dataLibrary.SaveRow("VehiMast", BLHelper.ToRow(param)) != null;
+            return BLHelper.UpdateRow(dataLibrary, "VehiMast", param);
         }
 
         #endregion
@@ -578,7 +578,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
 
         public DataSet GetMotorFactSheetForReport(int PolicyId)
         {
-            return Report(PolicyId, null, "Policy", "Vehicle", "ODRate", "TPRate");
+            return Report(PolicyId, null, "Policy", "Vehicle", "ODRate", "TPRate", "ProdDisc", "ProdPara");
         }
 
         public DataSet GetHealthIndividualForReport(int PolicyId)
@@ -652,7 +652,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
         /// </summary>
         public bool UpdatePolicyRegi(Parameters param)
         {
-            return dataLibrary.SaveRow("PoliMast", BLHelper.ToRow(param)) != null;
+            return BLHelper.UpdateRow(dataLibrary, "PoliMast", param);
         }
 
         #endregion
