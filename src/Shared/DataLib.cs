@@ -161,7 +161,7 @@ namespace Bralerio.Shared.DataAccess
             command.Transaction = transaction;
             foreach (KeyValuePair<string, object> parameter in parameters ?? new Parameters())
             {
-                string list = @"\bIN\s*\(\s*@" + parameter.Key + @"\s*\)";
+                string list = @"\bIN\s*\(\s*@" + Regex.Escape(parameter.Key) + @"\s*\)";
                 if (!Regex.IsMatch(sql, list, RegexOptions.IgnoreCase))
                 {
                     command.Parameters.AddWithValue("@" + parameter.Key, parameter.Value ?? DBNull.Value);
