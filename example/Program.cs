@@ -25,9 +25,12 @@ foreach (string name in new[] { "Ravi Kumar", "Asha Rao" })
         ("PoliEndDate", "2027-01-31"), ("GrosPrem", 12000)), null);
 }
 
-Print("Insurers (LookUpBridge.LookUpData)", new LookUpBridge(data).LookUpData(NLLookUpType.InsuMast));
-Print("Customers matching 'ra' (GenericFilterBridge.GetCustomerList)", new GenericFilterBridge(data).GetCustomerList("ra"));
-Print("Renewal list of policies 1,2 (RenewalListBridge.GetRenewalList)", new RenewalListBridge(data).GetRenewalList("1,2"));
+INLLookUpBridge lookup = new LookUpBridge(data);
+IGenericFilterBridge filter = new GenericFilterBridge(data);
+IRenewalListBridge renewals = new RenewalListBridge(data);
+Print("Insurers (LookUpData)", lookup.LookUpData(NLLookUpType.InsuMast));
+Print("Customers matching 'ra' (GetCustomerList)", filter.GetCustomerList("ra"));
+Print("Renewal list of policies 1,2 (GetRenewalList)", renewals.GetRenewalList("1,2"));
 
 static DataRow Row(string table, params (string Name, object Value)[] values)
 {
