@@ -28,7 +28,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
 
         public bool DeleteCommRate(int CommID, int InsuID)
         {
-            return dataLibrary.ExecuteNonQuery("DELETE FROM CommRate WHERE CommID = @CommID AND InsuID = @InsuID", new Parameters { { "CommID", CommID }, { "InsuID", InsuID } }) > 0;
+            return BLHelper.Execute(dataLibrary, "DELETE FROM CommRate WHERE CommID = @CommID AND InsuID = @InsuID", new Parameters { { "CommID", CommID }, { "InsuID", InsuID } });
         }
 
         public DataSet GetCommRateDataByInsuID(int InsuID, int AgenID)

@@ -43,7 +43,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
         /// </summary>
         public Boolean UpdatePoliNoOftemps(int PoliID, string PoliNum)
         {
-            return dataLibrary.ExecuteNonQuery("UPDATE PoliMast SET PoliNo = @PoliNum, IsTemp = 0 WHERE PoliID = @PoliID", new Parameters { { "PoliID", PoliID }, { "PoliNum", PoliNum } }) > 0;
+            return BLHelper.Execute(dataLibrary, "UPDATE PoliMast SET PoliNo = @PoliNum, IsTemp = 0 WHERE PoliID = @PoliID", new Parameters { { "PoliID", PoliID }, { "PoliNum", PoliNum } });
         }
 
         public DataTable GetBulkPoliUpdateBySearch(string term)
@@ -57,7 +57,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
         /// </summary>
         public bool UpdateRenewdPolinum(int PoliID, string PoliNum)
         {
-            return dataLibrary.ExecuteNonQuery("UPDATE PoliMast SET PoliNo = @PoliNum WHERE PrevPoliID = @PoliID", new Parameters { { "PoliID", PoliID }, { "PoliNum", PoliNum } }) > 0;
+            return BLHelper.Execute(dataLibrary, "UPDATE PoliMast SET PoliNo = @PoliNum WHERE PrevPoliID = @PoliID", new Parameters { { "PoliID", PoliID }, { "PoliNum", PoliNum } });
         }
 
         public DataTable GetGroupList(string GrouIds)
@@ -83,7 +83,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
 
         public bool DeleteMotorSettings(string MotorSettingIds)
         {
-            return dataLibrary.ExecuteNonQuery("DELETE FROM MotoSett WHERE MotoSettID IN (@Ids)", new Parameters { { "Ids", MotorSettingIds } }) > 0;
+            return BLHelper.Execute(dataLibrary, "DELETE FROM MotoSett WHERE MotoSettID IN (@Ids)", new Parameters { { "Ids", MotorSettingIds } });
         }
 
         public DataTable GetMotorSettingByProdID(int ProdID)
