@@ -190,15 +190,15 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
         /// <summary>
         /// A premium string in the invariant culture; empty or not a number counts as 0.
         /// </summary>
-        internal static double ToNumber(string value)
+        internal static decimal ToNumber(string value)
         {
-            return double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out double number) ? number : 0;
+            return decimal.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out decimal number) ? number : 0;
         }
 
         /// <summary>
         /// Rounded to whole rupees, away from zero.
         /// </summary>
-        internal static string ToPremium(double premium)
+        internal static string ToPremium(decimal premium)
         {
             return Math.Round(premium, MidpointRounding.AwayFromZero).ToString(CultureInfo.InvariantCulture);
         }
@@ -206,7 +206,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
         /// <summary>
         /// The premium plus percent (a negative percent takes it off).
         /// </summary>
-        internal static double Adjust(double premium, double percent)
+        internal static decimal Adjust(decimal premium, decimal percent)
         {
             return premium * (1 + percent / 100);
         }
@@ -215,22 +215,22 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
         /// HealPremRate.Prem of the matching row with the latest EffeFrom on or before date, or of
         /// the year when year is above 0; 0 when none.
         /// </summary>
-        internal static double GetChartPremium(DataLib dataLibrary, int ProdID, int PlanID, int ZoneID, int YearID, int Age, double Sum, int AdulMemb, int ChilMemb, string date, int year = 0)
+        internal static decimal GetChartPremium(DataLib dataLibrary, int ProdID, int PlanID, int ZoneID, int YearID, int Age, double Sum, int AdulMemb, int ChilMemb, string date, int year = 0)
         {
             object premium = dataLibrary.GetScalar("SELECT Prem FROM HealPremRate WHERE ProdID = @ProdID AND PlanID = @PlanID AND ZoneID = @ZoneID AND YearID = @YearID "
                 + "AND @Age BETWEEN AgeFrom AND AgeTo AND SumInsu = @Sum AND AdulMemb = @AdulMemb AND ChilMemb = @ChilMemb AND (CASE WHEN @Year > 0 "
                 + "THEN CAST(substr(EffeFrom, 1, 4) AS INTEGER) = @Year ELSE EffeFrom <= IFNULL(NULLIF(@Date, ''), date('now')) END) ORDER BY EffeFrom DESC LIMIT 1",
                 new Parameters { { "ProdID", ProdID }, { "PlanID", PlanID }, { "ZoneID", ZoneID }, { "YearID", YearID }, { "Age", Age }, { "Sum", Sum },
                     { "AdulMemb", AdulMemb }, { "ChilMemb", ChilMemb }, { "Year", year }, { "Date", date } });
-            return Convert.ToDouble(premium ?? 0);
+            return Convert.ToDecimal(premium ?? 0);
         }
 
         /// <summary>
         /// The ProdDisc percentage of the product for the type and key; 0 when none.
         /// </summary>
-        internal static double GetDiscount(DataLib dataLibrary, int ProdID, string DiscType, double DiscKey)
+        internal static decimal GetDiscount(DataLib dataLibrary, int ProdID, string DiscType, double DiscKey)
         {
-            return Convert.ToDouble(dataLibrary.GetScalar("SELECT DiscPerc FROM ProdDisc WHERE ProdID = @ProdID AND DiscType = @DiscType AND DiscKey = @DiscKey",
+            return Convert.ToDecimal(dataLibrary.GetScalar("SELECT DiscPerc FROM ProdDisc WHERE ProdID = @ProdID AND DiscType = @DiscType AND DiscKey = @DiscKey",
                 new Parameters { { "ProdID", ProdID }, { "DiscType", DiscType }, { "DiscKey", DiscKey } }) ?? 0);
         }
 
@@ -238,13 +238,13 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
         /// Applies, one after another, the percentage paras[N - 1] for the product's ProdPara N:
         /// added when IsLoad is 1, else taken off; an empty or 0 percentage or no row is skipped.
         /// </summary>
-        internal static double ApplyParameters(DataLib dataLibrary, int ProdID, double premium, params string[] paras)
+        internal static decimal ApplyParameters(DataLib dataLibrary, int ProdID, decimal premium, params string[] paras)
         {
             DataTable rows = dataLibrary.GetDataTable("SELECT ParaNo, IsLoad FROM ProdPara WHERE ProdID = @ProdID", new Parameters { { "ProdID", ProdID } });
             for (int i = 0; i < paras.Length; i++)
             {
                 DataRow row = rows.AsEnumerable().FirstOrDefault(para => Convert.ToInt32(para["ParaNo"]) == i + 1);
-                double percent = ToNumber(paras[i]);
+                decimal percent = ToNumber(paras[i]);
                 if (row != null && percent != 0)
                     premium = Adjust(premium, Convert.ToInt32(row["IsLoad"]) == 1 ? percent : -percent);
             }
@@ -259,7 +259,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
         internal static string GetPremCalcStep(DataLib dataLibrary, int ProdID, string strPrem, string memberDiscType, int TotMemb, double VoluDedu, double CoPay,
             float ParaValue, int chkParam, string[] paras, int? YearID)
         {
-            double premium = ToNumber(strPrem);
+            decimal premium = ToNumber(strPrem);
             if (chkParam == 1)
                 premium = Adjust(premium, -GetDiscount(dataLibrary, ProdID, memberDiscType, TotMemb));
             else if (chkParam == 2)
@@ -269,7 +269,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
             else if (chkParam == 4)
                 premium = ApplyParameters(dataLibrary, ProdID, premium, paras);
             else if (chkParam == 5)
-                premium = Adjust(premium, ParaValue);
+                premium = Adjust(premium, (decimal)ParaValue);
             else if (chkParam == 6 && YearID != null)
                 premium = Adjust(premium, -GetDiscount(dataLibrary, ProdID, "Year", YearID.Value));
             else

@@ -37,7 +37,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
             if (!string.IsNullOrEmpty(InsuId) && InsuId != "0"
                 && Convert.ToString(dataLibrary.GetScalar("SELECT InsuID FROM ProdMast WHERE ProdID = @ProdID", new Parameters { { "ProdID", ProdID } })) != InsuId)
                 return "0";
-            double premium = BLHelper.GetChartPremium(dataLibrary, ProdID, PlanID, ZoneID, YearID, Age, BLHelper.ToNumber(Sum), 1, 0, WEDate);
+            decimal premium = BLHelper.GetChartPremium(dataLibrary, ProdID, PlanID, ZoneID, YearID, Age, (double)BLHelper.ToNumber(Sum), 1, 0, WEDate);
             premium = BLHelper.Adjust(premium, -BLHelper.GetDiscount(dataLibrary, ProdID, "Dedu", VoluDedu));
             premium = BLHelper.ApplyParameters(dataLibrary, ProdID, premium, Para1, Para2, Para3, Para4, Para5, Para6);
             premium = BLHelper.Adjust(BLHelper.Adjust(premium, BLHelper.GetDiscount(dataLibrary, ProdID, "Claim", ClaiYear)), EntrLoad);
