@@ -22,7 +22,8 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
         internal const string SelectPolicies = "SELECT p.*, m.MembName, m.Addr, m.City, m.Mobi, m.Emai, i.InsuName, pr.ProdName, pr.PageType " + PolicyJoins;
 
         /// <summary>
-        /// Runs the work in one transaction: committed when it returns, rolled back when it throws.
+        /// Runs the work in one transaction: committed when it returns, rolled back when it throws
+        /// or returns false or null.
         /// </summary>
         internal static T InTransaction<T>(DataLib dataLibrary, Func<T> work)
         {
@@ -30,7 +31,10 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
             try
             {
                 T result = work();
-                dataLibrary.CommitTransaction();
+                if (result == null || false.Equals(result))
+                    dataLibrary.RollbackTransaction();
+                else
+                    dataLibrary.CommitTransaction();
                 return result;
             }
             catch
