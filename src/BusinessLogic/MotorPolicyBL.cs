@@ -532,16 +532,16 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
         }
 
         /// <summary>
-        /// The policies of the id list or, when it is empty, those ending in Period (yyyy-MM); of
-        /// ChanName when given; address columns when IsAddress is 1, Mobi and Emai when
-        /// IsContactInfo is 1.
+        /// The policies (not quotes) of the id list or, when it is empty, those ending in Period
+        /// (yyyy-MM); of ChanName when given; address columns when IsAddress is 1, Mobi and Emai
+        /// when IsContactInfo is 1.
         /// </summary>
         public DataSet GetrenewalListAdvanced(string PoliiDs, string Period, int IsAddress, int IsContactInfo, string ChanName)
         {
             return dataLibrary.GetDataSet("SELECT p.PoliID, p.PoliNo, p.ChanName, m.MembName, i.InsuName, pr.ProdName, p.PoliEndDate, p.GrosPrem"
                 + (IsAddress == 1 ? ", m.Addr, m.City" : "") + (IsContactInfo == 1 ? ", m.Mobi, m.Emai " : " ") + BLHelper.PolicyJoins
                 + (string.IsNullOrWhiteSpace(PoliiDs) ? "WHERE substr(p.PoliEndDate, 1, 7) = @Period" : "WHERE p.PoliID IN (@PoliIds)")
-                + " AND (IFNULL(@ChanName, '') = '' OR p.ChanName = @ChanName) ORDER BY p.PoliEndDate",
+                + " AND p.IsQuote = 0 AND (IFNULL(@ChanName, '') = '' OR p.ChanName = @ChanName) ORDER BY p.PoliEndDate",
                 new Parameters { { "PoliIds", PoliiDs }, { "Period", Period }, { "ChanName", ChanName } });
         }
 
