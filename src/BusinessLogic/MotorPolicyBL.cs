@@ -47,11 +47,11 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
         }
 
         /// <summary>
-        /// [Policy with vehicle],[LoadDisc],[AddOns],[ServTax in force on RiskDate].
+        /// [Policy],[Vehicle],[LoadDisc],[AddOns],[ServTax in force on RiskDate].
         /// </summary>
         public DataSet GetMotorRelatedDetails(int PolicyId, string RiskDate)
         {
-            return Report(PolicyId, new Parameters { { "RiskDate", RiskDate } }, "Policy", "LoadDisc", "AddOns", "ServTax");
+            return Report(PolicyId, new Parameters { { "RiskDate", RiskDate } }, "Policy", "Vehicle", "LoadDisc", "AddOns", "ServTax");
         }
 
         public DataSet GetMotorPolicyForMobile(int PolicyId)
