@@ -143,12 +143,12 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
 
         /// <summary>
         /// [the ODRate row for the type, zone, CC band and age band],[the TPRate row for the type
-        /// and CC band], each the one in force on StartDate.
+        /// and CC band], each the one in force on StartDate; at a band boundary the lower band.
         /// </summary>
         public DataSet GetBasicODPremium(decimal VehicleAge, string VehiTypeID, string Zone, string CC, string StartDate)
         {
             return dataLibrary.GetDataSet("SELECT * FROM ODRate WHERE VehiTypeID = @VehiTypeID AND Zone = @Zone AND @CC BETWEEN CCFrom AND CCTo AND @Age BETWEEN AgeFrom AND AgeTo "
-                + "AND EffeFrom <= @StartDate ORDER BY EffeFrom DESC LIMIT 1; "
+                + "AND EffeFrom <= @StartDate ORDER BY EffeFrom DESC, AgeFrom LIMIT 1; "
                 + "SELECT * FROM TPRate WHERE VehiTypeID = @VehiTypeID AND @CC BETWEEN CCFrom AND CCTo AND EffeFrom <= @StartDate ORDER BY EffeFrom DESC LIMIT 1",
                 new Parameters { { "Age", (double)VehicleAge }, { "VehiTypeID", VehiTypeID }, { "Zone", Zone }, { "CC", CC }, { "StartDate", StartDate } }, "ODRate", "TPRate");
         }
