@@ -84,8 +84,9 @@ namespace Bralerio.Shared.DataAccess
 
         /// <summary>
         /// Inserts the row when its key (the table's first column) is empty or 0, else updates it,
-        /// using only the row's columns that the table has. Returns the key, or null when an update
-        /// found no row. A new key is written back into the row.
+        /// using only the row's columns that the table has; an insert leaves out the columns that
+        /// hold no value, so that the table's defaults apply. Returns the key, or null when an
+        /// update found no row. A new key is written back into the row.
         /// </summary>
         public object SaveRow(string table, DataRow row)
         {
@@ -98,7 +99,9 @@ namespace Bralerio.Shared.DataAccess
                 parameters[name] = row[name];
             if (id == DBNull.Value || Convert.ToString(id) == "" || Convert.ToString(id) == "0")
             {
-                id = GetScalar("INSERT INTO " + table + " (" + string.Join(", ", names) + ") VALUES (" + string.Join(", ", names.Select(name => "@" + name)) + "); SELECT last_insert_rowid();", parameters);
+                names = names.Where(name => row[name] != DBNull.Value).ToList();
+                id = GetScalar("INSERT INTO " + table + (names.Count == 0 ? " DEFAULT VALUES" : " (" + string.Join(", ", names) + ") VALUES (" + string.Join(", ", names.Select(name => "@" + name)) + ")")
+                    + "; SELECT last_insert_rowid();", parameters);
                 if (row.Table.Columns.Contains(key))
                     row[key] = id;
                 return id;
