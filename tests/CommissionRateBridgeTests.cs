@@ -11,9 +11,7 @@ public class CommissionRateBridgeTests
         DataTable table = Table("CommRate", new { CommID = 0, InsuID = insurer, AgenID = agent, ProdID = product, CommPerc = 12.5 });
         Assert.True(rates.SaveCommissionRateData(table));
         int id = (int)table.Rows[0]["CommID"];
-        DataRow rate = rates.GetCommRateDeta(id).Tables[0].Rows[0];
-        Assert.Equal(12.5, rate["CommPerc"]);
-        Assert.Equal("Own", rate["AgenName"]);
+        Assert.Equal("12.5 Own", Column(rates.GetCommRateDeta(id).Tables[0], "CommPerc", "AgenName"));
         Assert.Equal("Health", Column(rates.GetCommRateDataByInsuID(insurer, agent).Tables[0], "ProdName"));
         Assert.False(rates.DeleteCommRate(id, insurer + 1));
         Assert.True(rates.DeleteCommRate(id, insurer));

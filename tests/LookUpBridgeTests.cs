@@ -10,8 +10,7 @@ public class LookUpBridgeTests
         Assert.Equal(3, lookup.LookUpData(NLLookUpType.InsuMast).Rows.Count);
         Assert.Equal(2L, lookup.LookUpData(NLLookUpType.InsuMast, new Parameters { { "InsuName", "Alpha" } }).Rows[0]["InsuID"]);
         DataSet page = lookup.LookUpPageData(NLLookUpType.InsuMast, new Parameters { { "PageNo", 2 }, { "PageSize", 2 }, { "SortBy", "InsuName" } });
-        Assert.Equal("Gamma", Column(page.Tables[0], "InsuName"));
-        Assert.Equal(3L, page.Tables[1].Rows[0]["TotalRows"]);
+        Assert.Equal("Gamma 3", Column(page.Tables[0], "InsuName") + " " + page.Tables[1].Rows[0]["TotalRows"]);
         Assert.Throws<ArgumentException>(() => lookup.LookUpPageData(NLLookUpType.InsuMast, new Parameters { { "PageNo", 1 }, { "PageSize", 2 }, { "SortBy", "Nope" } }));
     }
 }

@@ -16,7 +16,8 @@ public class TPABridgeTests
         int contact = Convert.ToInt32(saved["TPAContID"]);
         tpa.SaveTPAContant(new Dictionary<string, object> { { "TPAContID", contact }, { "Phon", "111" } });
         Assert.Equal("Iyer 111", Column(tpa.GetTPAContant(contact), "ContName", "Phon"));
-        Assert.Equal(true, tpa.DeleteTPAContant(new Dictionary<string, string> { { "TPAContID", contact.ToString() } })["Success"]);
-        Assert.Equal(false, tpa.DeleteTPAContant(new Dictionary<string, string> { { "TPAContID", contact.ToString() } })["Success"]);
+        var key = new Dictionary<string, string> { { "TPAContID", contact.ToString() } };
+        Assert.Equal(true, tpa.DeleteTPAContant(key)["Success"]);
+        Assert.Equal(false, tpa.DeleteTPAContant(key)["Success"]);
     }
 }
