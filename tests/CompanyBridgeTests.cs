@@ -27,14 +27,14 @@ public class CompanyBridgeTests
     public void SavesCoverNoteBooksAndTheirLeaves()
     {
         using var store = New(out var company);
-        Assert.False(company.SaveCoverNote(5, 4, 1, 1, 0, 0));
+        Assert.False(company.SaveCoverNote(5, 4, 1, 1, 0, 0) || company.SaveCoverNote(101, 101, 1, 1, 0, 9));
         Assert.True(company.SaveCoverNote(101, 103, 1, 1, 0, 0));
         Assert.True(company.SaveCoverNote(101, 104, 1, 1, 0, 1));
         DataTable leaves = company.GetCovernotePoliDeta(1);
         Assert.Equal("101,102,103,104", Column(leaves, "CoveNoteNo"));
         leaves.Rows[1]["PoliID"] = store.Add("PoliMast", new { PoliNo = "P1" });
         Assert.True(company.SaveCoverNoteDeta(Set(leaves)));
-        Assert.Equal(",P1,,", Column(company.GetCovernotePoliDeta(1), "PoliNo"));
+        Assert.Equal("1,2,3,4 ,P1,,", Column(company.GetCovernotePoliDeta(1), "CoveNoteID", "PoliNo"));
     }
 
     [Fact]
@@ -73,11 +73,13 @@ public class CompanyBridgeTests
     public void SavesUpdatesAndDeletesPolicyData()
     {
         using var store = New(out var company);
-        Assert.True(company.SavePoliData(Table("PoliMast", new { PoliNo = "P1" }).Rows[0], Set(Table("PoliMemb", new { MembID = 7, Age = 40 }))));
+        DataRow row = store.Data.GetDataTable("SELECT * FROM PoliMast").NewRow();
+        row["PoliNo"] = "P1";
+        Assert.True(company.SavePoliData(row, Set(Table("PoliMemb", new { MembID = 7, Age = 40 }))));
         Assert.True(company.SaveEndoPoliData(Table("Endo", new { PoliID = 1, EndoNo = "E1" })));
         Assert.True(company.NLUpdateRenewal(1) && company.NLHealthReview(1) && company.NLSaveCommission(1, 250.5));
         DataRow policy = company.GetPoliMasterRow(1);
-        Assert.Equal("P1 1 1 250.5", $"{policy["PoliNo"]} {policy["IsRenewed"]} {policy["IsHealRevi"]} {policy["CommAmou"]}");
+        Assert.Equal("P1 0 1 1 250.5", $"{policy["PoliNo"]} {policy["IsQuote"]} {policy["IsRenewed"]} {policy["IsHealRevi"]} {policy["CommAmou"]}");
         Assert.False(company.NLDeleteData(1, "InsuMast"));
         Assert.True(company.NLDeleteData(1, "PoliMemb") && company.NLDeleteData(1, "Endo"));
         Assert.False(company.NLDeleteData(1, "Endo"));

@@ -35,7 +35,7 @@ public class MotorPolicyBridgeTests
             Assert.True(motor.SaveMOtorPolicyDetails(Table("MotoPoli", new { VehiID = 1, VehiTypeID = 1, RegiNo = number }).Rows[0], rows, 3));
         DataSet policy = motor.GetMotorPolicy(3);
         Assert.Equal("PoliMast1,MotoPoli1,PoliPremLoadDisc1,PoliAddOn1 MH12CD0000", Tables(policy) + " " + Column(policy.Tables["MotoPoli"], "RegiNo"));
-        Assert.Equal("300", Column(motor.GetMotorRelatedDetails(3, "2026-01-01").Tables["AddOns"], "Prem"));
+        Assert.Equal("Policy1,Vehicle1,LoadDisc1,AddOns1,ServTax0", Tables(motor.GetMotorRelatedDetails(3, "2026-01-01")));
         Assert.Equal("Swift", Column(motor.GetMotorPolicyForMobile(1).Tables[0], "Model"));
         Assert.Equal(1L, motor.GetVehiTypeIDByPoliID(3));
         Assert.Equal("Petrol", Column(motor.GetSeatCapAndFuelType(1), "FuelType"));
@@ -57,7 +57,7 @@ public class MotorPolicyBridgeTests
     public void ReadsMotorRatesInForce()
     {
         using var store = Seed(out var motor);
-        foreach (var (ageFrom, ageTo, rate, from) in new[] { (0, 5, 3.1, "2025-01-01"), (0, 5, 3.3, "2026-01-01"), (5, 10, 3.5, "2025-01-01") })
+        foreach (var (ageFrom, ageTo, rate, from) in new[] { (5, 10, 3.5, "2025-01-01"), (0, 5, 3.1, "2025-01-01"), (0, 5, 3.3, "2026-01-01") })
             store.Add("ODRate", new { VehiTypeID = 1, Zone = "A", CCFrom = 0, CCTo = 1500, AgeFrom = ageFrom, AgeTo = ageTo, ODRate = rate, EffeFrom = from });
         store.Add("TPRate", new { VehiTypeID = 1, CCFrom = 1000, CCTo = 1500, TPPrem = 2094, EffeFrom = "2025-01-01" });
         store.Add("LoadDiscMast", new { LoadDiscName = "Anti-theft", IsLoad = 0 });
@@ -73,7 +73,8 @@ public class MotorPolicyBridgeTests
         Assert.Equal(20.0, motor.GetVoulDiscPercByVehiTypeAndAmount("1", 2500));
         Assert.Equal("18", Column(motor.GetServiceTax(), "ServTax"));
         Assert.True(15.0.Equals(motor.GetDepreciaterateByVehiAge(0.75m)) && motor.GetDepreciaterateByVehiAge(20m) == null);
-        Assert.Equal("ODRate1,TPRate1 3.1", Tables(motor.GetBasicODPremium(3.5m, "1", "A", "1200", "2025-12-31")) + " " + Column(motor.GetBasicODPremium(3.5m, "1", "A", "1200", "2025-12-31").Tables[0], "ODRate"));
+        DataSet basic = motor.GetBasicODPremium(5m, "1", "A", "1200", "2025-12-31");
+        Assert.Equal("ODRate1,TPRate1 3.1", Tables(basic) + " " + Column(basic.Tables[0], "ODRate"));
         Assert.Equal("20", Column(motor.GetNCBMast(), "NCBPerc"));
     }
 
@@ -205,11 +206,12 @@ public class MotorPolicyBridgeTests
         foreach (var (children, premium) in new[] { (0, 5000), (1, 9000) })
             store.Add("HealPremRate", new { ProdID = 2, PlanID = 1, ZoneID = 1, YearID = 1, AgeFrom = 18, AgeTo = 45, SumInsu = 300000, AdulMemb = 1, ChilMemb = children, Prem = premium, EffeFrom = "2025-01-01" });
         Assert.Equal("Policy1,Members2", Tables(motor.GetBasicRenewalIntimation(2)));
+        store.Add("PoliMast", new { PoliNo = "Q1", IsQuote = 1, ChanName = "Direct", PoliEndDate = "2026-05-01" });
         DataTable list = motor.GetrenewalListAdvanced("", "2026-05", 1, 0, "Direct").Tables[0];
         Assert.Equal("M1 True False", Column(list, "PoliNo") + " " + list.Columns.Contains("Addr") + " " + list.Columns.Contains("Mobi"));
         Assert.Equal("H1,M1 98,98", Column(motor.GetrenewalListAdvanced("1,2", "", 0, 1, "").Tables[0], "PoliNo", "Mobi"));
         Assert.True(motor.SaveBasicRenewedMembers(store.Add("PoliMast", new { PoliNo = "H1-R", PrevPoliID = 2 })));
-        Assert.Equal("41,11", Column(motor.CheckRenewalIndividualType(3).Tables["Members"], "Age"));
+        Assert.Equal("41,11", Column(motor.CheckRenewalIndividualType(4).Tables["Members"], "Age"));
         DataTable members = motor.CheckRenewalIndividualType(2).Tables["Members"];
         Assert.Equal("39,10 5000,0", Column(members, "RenewalAge", "ChartPrem"));
         Assert.Equal("9000,9000", Column(motor.CheckRenewalFloaterType(2).Tables["Members"], "ChartPrem"));

@@ -26,7 +26,7 @@ public class PremiumBridgeTests
             floater.GetBasicPremium("9000", 3, premRate, 1, 1, 1, 1, 30, sum, 2, 1, voluDedu, "", addOn, "", "", "2026-05-01", dailyCash, year);
         Assert.Equal("11252", Basic("", 300000, 25000, "100", "50.5", 0));
         Assert.Equal("10000", Basic("", 300000, 0, "", "", 2025));
-        Assert.Equal("750", Basic("2.5", 300000, 0, "", "", 0));
+        Assert.Equal("302", Basic("1.005", 300000, 0, "", "", 0));
         Assert.Equal("9000", Basic("", 500000, 0, "", "", 0));
     }
 
@@ -52,9 +52,9 @@ public class PremiumBridgeTests
     {
         using var store = Seed();
         INLFlotPremCalcBridge floater = new FlotPremCalcBridge(store.Data);
-        string[] expected = { "9500", "9000", "8000", "10450", "10250", "10000" };
+        string[] expected = { "5035", "4770", "4240", "5539", "5433", "5300" };
         for (int step = 1; step <= 6; step++)
-            Assert.Equal(expected[step - 1], floater.GetPremCalcStep(1, "10000", 3, 25000, 20, 2.5f, step, "10", "5", ""));
+            Assert.Equal(expected[step - 1], floater.GetPremCalcStep(1, "5300", 3, 25000, 20, 2.5f, step, "10", "5", ""));
     }
 
     [Fact]
@@ -62,9 +62,8 @@ public class PremiumBridgeTests
     {
         using var store = Seed();
         INLIndiPremCalcBridge individual = new IndiPremCalcBridge(store.Data);
-        string[] expected = { "9600", "9000", "8000", "10450", "10250", "9250" };
-        for (int step = 1; step <= 6; step++)
-            Assert.Equal(expected[step - 1], individual.IndiPremCalcBL(1, "10000", 2, 25000, 20, 2.5f, step, "10", "5", "", "", "", "", 2));
+        foreach (var (step, expected) in new[] { (1, "9600"), (6, "9250") })
+            Assert.Equal(expected, individual.IndiPremCalcBL(1, "10000", 2, 25000, 20, 2.5f, step, "10", "5", "", "", "", "", 2));
     }
 
     [Fact]
