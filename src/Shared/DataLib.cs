@@ -28,7 +28,8 @@ namespace Bralerio.Shared.DataAccess
 
         public DataTable GetDataTable(string sql, Parameters parameters = null)
         {
-            using (SqliteDataReader reader = CreateCommand(sql, parameters).ExecuteReader())
+            using (SqliteCommand command = CreateCommand(sql, parameters))
+            using (SqliteDataReader reader = command.ExecuteReader())
             {
                 return ReadTable(reader);
             }
@@ -40,7 +41,8 @@ namespace Bralerio.Shared.DataAccess
         public DataSet GetDataSet(string sql, Parameters parameters = null, params string[] tableNames)
         {
             DataSet result = new DataSet();
-            using (SqliteDataReader reader = CreateCommand(sql, parameters).ExecuteReader())
+            using (SqliteCommand command = CreateCommand(sql, parameters))
+            using (SqliteDataReader reader = command.ExecuteReader())
             {
                 do
                 {
@@ -55,13 +57,19 @@ namespace Bralerio.Shared.DataAccess
 
         public object GetScalar(string sql, Parameters parameters = null)
         {
-            object value = CreateCommand(sql, parameters).ExecuteScalar();
-            return value == DBNull.Value ? null : value;
+            using (SqliteCommand command = CreateCommand(sql, parameters))
+            {
+                object value = command.ExecuteScalar();
+                return value == DBNull.Value ? null : value;
+            }
         }
 
         public int ExecuteNonQuery(string sql, Parameters parameters = null)
         {
-            return CreateCommand(sql, parameters).ExecuteNonQuery();
+            using (SqliteCommand command = CreateCommand(sql, parameters))
+            {
+                return command.ExecuteNonQuery();
+            }
         }
 
         /// <summary>
