@@ -187,7 +187,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
         /// </summary>
         internal static string AgeOn(string date)
         {
-            date = "IFNULL(NULLIF(" + date + ", ''), date('now'))";
+            date = "IFNULL(NULLIF(" + date + ", ''), date('now', 'localtime'))";
             return "(CAST(strftime('%Y', " + date + ") AS INTEGER) - CAST(strftime('%Y', m.DOB) AS INTEGER) - (strftime('%m-%d', " + date + ") < strftime('%m-%d', m.DOB)))";
         }
 
@@ -223,7 +223,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
         {
             object premium = dataLibrary.GetScalar("SELECT Prem FROM HealPremRate WHERE ProdID = @ProdID AND PlanID = @PlanID AND ZoneID = @ZoneID AND YearID = @YearID "
                 + "AND @Age BETWEEN AgeFrom AND AgeTo AND SumInsu = @Sum AND AdulMemb = @AdulMemb AND ChilMemb = @ChilMemb AND (CASE WHEN @Year > 0 "
-                + "THEN CAST(substr(EffeFrom, 1, 4) AS INTEGER) = @Year ELSE EffeFrom <= IFNULL(NULLIF(@Date, ''), date('now')) END) ORDER BY EffeFrom DESC LIMIT 1",
+                + "THEN CAST(substr(EffeFrom, 1, 4) AS INTEGER) = @Year ELSE EffeFrom <= IFNULL(NULLIF(@Date, ''), date('now', 'localtime')) END) ORDER BY EffeFrom DESC LIMIT 1",
                 new Parameters { { "ProdID", ProdID }, { "PlanID", PlanID }, { "ZoneID", ZoneID }, { "YearID", YearID }, { "Age", Age }, { "Sum", Sum },
                     { "AdulMemb", AdulMemb }, { "ChilMemb", ChilMemb }, { "Year", year }, { "Date", date } });
             return Convert.ToDecimal(premium ?? 0);

@@ -133,7 +133,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.NL
         /// </summary>
         public DataTable GetServiceTax()
         {
-            return dataLibrary.GetDataTable("SELECT * FROM ServTaxMast WHERE EffeFrom <= date('now') ORDER BY EffeFrom DESC LIMIT 1");
+            return dataLibrary.GetDataTable("SELECT * FROM ServTaxMast WHERE EffeFrom <= date('now', 'localtime') ORDER BY EffeFrom DESC LIMIT 1");
         }
 
         public object GetDepreciaterateByVehiAge(decimal VehicleAge)
